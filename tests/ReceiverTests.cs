@@ -40,6 +40,7 @@ namespace caltezo.co.uk.Locale.Stapler.Tests
             SPSite site = SPSite.Create(Web("http://intranet/sites/hr", "de-DE"));
             Activate(new JFDILocaleSetterSiteEventReceiver(), site);
             Assert.Equal("en-GB", site.RootWeb.Locale.Name);
+            site.RootWeb.Update();
         }
 
         [Fact]

@@ -27,8 +27,9 @@ namespace Microsoft.SharePoint
         public string Url { get; init; }
         public CultureInfo Locale { get; set; }
         public SPRegionalSettings RegionalSettings { get; set; }
-        public void Update() { }
-        public void Dispose() { }
+        private bool disposed;
+        public void Update() { if (disposed) throw new ObjectDisposedException(Url); }
+        public void Dispose() { disposed = true; }
     }
 
     public class SPSite : IDisposable

@@ -24,11 +24,9 @@ namespace caltezo.co.uk.Locale.Stapler.Features.JFDILocaleSetterSite
                 // get the site
                 SPSite site = (SPSite)properties.Feature.Parent;
                 // get the root web
-                using (SPWeb rootweb = site.RootWeb)
-                {
-                    // set the locale
-                    caltezo.co.uk.Locale.Stapler.Utilities.SetLocaleForWeb(rootweb);
-                }
+                SPWeb rootweb = site.RootWeb;
+                // set the locale
+                caltezo.co.uk.Locale.Stapler.Utilities.SetLocaleForWeb(rootweb);
             }
         }
     }
