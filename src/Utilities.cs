@@ -14,8 +14,8 @@ namespace caltezo.co.uk.Locale.Stapler
             {
                 // work out the root web url from the passed one
                 Uri weburi = new Uri(web.Url);
-                UriBuilder webuibuilder = new UriBuilder(weburi.Scheme, weburi.Host, weburi.Port);
-                string rootSiteUrl = webuibuilder.ToString();
+                UriBuilder webUriBuilder = new UriBuilder(weburi.Scheme, weburi.Host, weburi.Port);
+                string rootSiteUrl = webUriBuilder.ToString();
 
                 SPSecurity.RunWithElevatedPrivileges(delegate() {
                     using (SPSite rootsite = new SPSite(rootSiteUrl))
